@@ -453,6 +453,7 @@ public class LevelManager : MonoBehaviour
             camCar.SetActive(false);
         }
         RaceCamera1.SetActive(true);
+        Count1.SetActive(true);
 
         StartCoroutine(RaceStarts());
 
