@@ -171,27 +171,20 @@ public static class Commands
             "rotation " + shown.transform.rotation.eulerAngles
         };
         foreach (var component in shown.GetComponents<Component>())
-            switch (component)
+        {
+            var flag = component switch
             {
-                case Text text:
-                    parts.Add($"text \"{text.text}\"");
-                    break;
-                case Button button:
-                    parts.Add("interactable " + button.interactable);
-                    break;
-                case Rigidbody body:
-                    parts.Add("isKinematic " + body.isKinematic);
-                    break;
-                case Collider collider:
-                    parts.Add(component.GetType().Name + " enabled " + collider.enabled);
-                    break;
-                case MeshRenderer renderer:
-                    parts.Add("MeshRenderer enabled " + renderer.enabled);
-                    break;
-                case Behaviour behaviour:
-                    parts.Add(component.GetType().Name + " enabled " + behaviour.enabled);
-                    break;
-            }
+                Text text => $"\"{text.text}\"",
+                Button button => "interactable " + button.interactable,
+                Rigidbody body => "isKinematic " + body.isKinematic,
+                Collider collider => "enabled " + collider.enabled,
+                MeshRenderer renderer => "enabled " + renderer.enabled,
+                Behaviour behaviour => "enabled " + behaviour.enabled,
+                _ => null
+            };
+            if (flag != null)
+                parts.Add(component.GetType().Name + " " + flag);
+        }
         Console.WriteLine(string.Join(", ", parts));
     }
 }
