@@ -335,7 +335,7 @@ public class AdsManager : MonoBehaviour
     //Top Center - Banner Ad (320x50)
     private void RequestBannerTopCenter()
     {
-        BannerTC = new BannerView(AdmobRectBannerID, AdSize.Banner, AdPosition.Top);
+        BannerTC = new BannerView(AdmobBannerID, AdSize.Banner, AdPosition.Top);
 
         AdRequest request = new AdRequest.Builder().Build();
         BannerTC.LoadAd(request);
@@ -375,7 +375,7 @@ public class AdsManager : MonoBehaviour
     //TopL - Banner Ad (320x50)
     private void RequestBannerTopLeft()
     {
-        BannerTL = new BannerView(AdmobRectBannerID, AdSize.Banner, AdPosition.TopLeft);
+        BannerTL = new BannerView(AdmobBannerID, AdSize.Banner, AdPosition.TopLeft);
 
         AdRequest request = new AdRequest.Builder().Build();
         BannerTL.LoadAd(request);
@@ -406,7 +406,7 @@ public class AdsManager : MonoBehaviour
     //TopR - Banner Ad (320x50)
     private void RequestBannerTopRight()
     {
-        BannerTR = new BannerView(AdmobRectBannerID, AdSize.Banner, AdPosition.TopRight);
+        BannerTR = new BannerView(AdmobBannerID, AdSize.Banner, AdPosition.TopRight);
         AdRequest request = new AdRequest.Builder().Build();
         BannerTR.LoadAd(request);
     }
@@ -436,7 +436,7 @@ public class AdsManager : MonoBehaviour
     //Bottom Center - Banner Ad (320x50)
     private void RequestBannerBottomCenter()
     {
-        BannerB = new BannerView(AdmobRectBannerID, AdSize.Banner, AdPosition.Bottom);
+        BannerB = new BannerView(AdmobBannerID, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().Build();
         BannerB.LoadAd(request);
     }
@@ -466,7 +466,7 @@ public class AdsManager : MonoBehaviour
     //Bottom Left - Banner Ad (320x50)
     private void RequestBannerBottomLeft()
     {
-        BannerBL = new BannerView(AdmobRectBannerID, AdSize.Banner, AdPosition.BottomLeft);
+        BannerBL = new BannerView(AdmobBannerID, AdSize.Banner, AdPosition.BottomLeft);
         AdRequest request = new AdRequest.Builder().Build();
         BannerBL.LoadAd(request);
     }
@@ -496,7 +496,7 @@ public class AdsManager : MonoBehaviour
     //Bottom Right - Banner Ad (320x50)
     private void RequestBannerBottomRight()
     {
-        BannerBR = new BannerView(AdmobRectBannerID, AdSize.Banner, AdPosition.BottomRight);
+        BannerBR = new BannerView(AdmobBannerID, AdSize.Banner, AdPosition.BottomRight);
         AdRequest request = new AdRequest.Builder().Build();
         BannerBR.LoadAd(request);
     }
@@ -714,6 +714,8 @@ public class AdsManager : MonoBehaviour
     {
         string adUnitId = AdmobIntersID;
 
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(adUnitId);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);

@@ -64,8 +64,9 @@ public class LevelManager : MonoBehaviour
     /// </summary>
     public float timeRemaining = 300f;
     /// <summary>
-    /// Static, so its value survives scene loads. false means the destruction countdown is running.
-    /// true means it is idle.
+    /// Static, so its value survives scene loads; Awake sets it back to true, so a run cut short by
+    /// Restart or MainMenu does not go on in the next level. false means the destruction countdown
+    /// is running. true means it is idle.
     /// </summary>
     public static bool timing = true;
     private int carselect;
@@ -77,6 +78,8 @@ public class LevelManager : MonoBehaviour
     {
         Time.timeScale = 1f;
         AdsManager.Instance.HideMediumRectTopLeft();
+        timing = true;
+        GameControl.Hit = 0;
 
         // CarNo indexes both Cars and Needles, so the two arrays must share order and length. An
         // out-of-range value throws here.

@@ -259,9 +259,12 @@ public class JobTests : GameTest
         Run("press Resume");
         Assert.False(Shown("PausePanel"));
         Assert.Equal(1f, Time.timeScale * AudioListener.volume);
+        Run("press PlayDestroy", "wait 5", "enter Car0 Crate1");
         var level = Find("LevelManager");
-        Run("press Restart");
+        Run("press Restart", "wait 1");
         Assert.NotSame(level, Find("LevelManager"));
+        Assert.Equal("", Get<Text>("timer").text);
+        Assert.Equal("$ 0", Get<Text>("HitScore").text);
         Run("press MainMenu");
         Assert.NotNull(Find("Garage"));
     }
