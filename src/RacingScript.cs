@@ -13,10 +13,10 @@ public class RacingScript : MonoBehaviour
     public GameObject LoosePanel;
     public GameObject EndPoint;
     public GameObject LooseMainPanel;
-	int R = 0;
-	int R1 = 0;
-	int R2 = 0;
-	int R3 = 0;
+	int Oppo1Passes = 0;
+	int Oppo2Passes = 0;
+	int Oppo3Passes = 0;
+	int Oppo4Passes = 0;
 
     // Use this for initialization
     void Start()
@@ -37,10 +37,10 @@ public class RacingScript : MonoBehaviour
     {
         if (other.gameObject.tag == "Oppo1")
 		{
-			R++;
+			Oppo1Passes++;
 			// Equality rather than >=, so the loss fires once per opponent, on the fourth pass
 			// only.
-			if(R == 4)
+			if(Oppo1Passes == 4)
 			{
 				LoosePanel.SetActive(true);
 				// Disabling the end point's collider keeps the player from finishing after the
@@ -51,8 +51,8 @@ public class RacingScript : MonoBehaviour
 		}
 		if (other.gameObject.tag == "Oppo2")
 		{
-			R1++;
-			if(R1 == 4)
+			Oppo2Passes++;
+			if(Oppo2Passes == 4)
 			{
 				LoosePanel.SetActive(true);
 				EndPoint.GetComponent<BoxCollider>().enabled = false;
@@ -62,8 +62,8 @@ public class RacingScript : MonoBehaviour
 		
 		if (other.gameObject.tag == "Oppo3")
 		{
-			R2++;
-			if(R2 == 4)
+			Oppo3Passes++;
+			if(Oppo3Passes == 4)
 			{
 				LoosePanel.SetActive(true);
 				EndPoint.GetComponent<BoxCollider>().enabled = false;
@@ -73,8 +73,8 @@ public class RacingScript : MonoBehaviour
 		
 		if (other.gameObject.tag == "Oppo4")
 		{
-			R3++;
-			if(R3 == 4)
+			Oppo4Passes++;
+			if(Oppo4Passes == 4)
 			{
 				LoosePanel.SetActive(true);
 				EndPoint.GetComponent<BoxCollider>().enabled = false;
