@@ -31,11 +31,10 @@ public class GameControl : MonoBehaviour
     public GameObject Lap3;
     public GameObject FinishLap;
     /// <summary>
-    /// W counts wrong-direction hits and F counts finish-line passes. Both start at zero whenever
-    /// this component is created.
+    /// Both counters start at zero whenever this component is created.
     /// </summary>
-    int W;
-    int F;
+    int WrongDirectionHits;
+    int FinishPasses;
     public Text HitScore;
     /// <summary>
     /// This is static, so the crate total outlives this instance. Nothing here resets it.
@@ -157,10 +156,10 @@ public class GameControl : MonoBehaviour
         {
             // The fail panel appears on exactly the second wrong-direction hit. Later hits only
             // flash the warning.
-            W++;
+            WrongDirectionHits++;
             WrongDirection.SetActive(true);
             Invoke("WrongD", 5);
-            if (W == 2)
+            if (WrongDirectionHits == 2)
             {
                 RaceFailPanel.SetActive(true);
             }
@@ -169,30 +168,30 @@ public class GameControl : MonoBehaviour
         {
             // Four passes win. After passes 1, 2 and 3, the next Lap trigger shows Lap2, Lap3 and
             // FinishLap in turn.
-            F++;
-            Debug.Log(F);
+            FinishPasses++;
+            Debug.Log(FinishPasses);
             Lap2.SetActive(false);
             Lap3.SetActive(false);
-            if (F == 4)
+            if (FinishPasses == 4)
             {
                 RaceWinPanel.SetActive(true);
-                // Disabling the end collider stops F from climbing past 4 and running the win
-                // again.
+                // Disabling the end collider stops FinishPasses from climbing past 4 and running the
+                // win again.
                 RaceEndPoint.GetComponent<BoxCollider>().enabled = false;
                 StartCoroutine(RacePan());
             }
         }
         if (other.gameObject.tag == "Lap")
         {
-            if (F == 1)
+            if (FinishPasses == 1)
             {
                 Lap2.SetActive(true);
             }
-            if (F == 2)
+            if (FinishPasses == 2)
             {
                 Lap3.SetActive(true);
             }
-            if (F == 3)
+            if (FinishPasses == 3)
             {
                 FinishLap.SetActive(true);
             }
