@@ -342,29 +342,29 @@ public class LevelManager : MonoBehaviour
         timing = false;
     }
 
-    private int S;
+    private int ControlScheme;
 
     public void ControlSwitch()
     {
-        // S cycles 1 to 4 and resets at 4. The first press after TouchScreen therefore gives
-        // SteeringWheel again.
-        S++;
-        if(S == 1)
+        // ControlScheme cycles 1 to 4 and resets at 4. The first press after TouchScreen therefore
+        // gives SteeringWheel again.
+        ControlScheme++;
+        if(ControlScheme == 1)
         {
             RCC.SetMobileController(RCC_Settings.MobileController.SteeringWheel);
         }
-        if (S == 2)
+        if (ControlScheme == 2)
         {
             RCC.SetMobileController(RCC_Settings.MobileController.Gyro);
         }
-        if (S == 3)
+        if (ControlScheme == 3)
         {
             RCC.SetMobileController(RCC_Settings.MobileController.Joystick);
         }
-        if (S == 4)
+        if (ControlScheme == 4)
         {
             RCC.SetMobileController(RCC_Settings.MobileController.TouchScreen);
-            S = 0;
+            ControlScheme = 0;
         }
     }
 
