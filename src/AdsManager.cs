@@ -712,11 +712,9 @@ public class AdsManager : MonoBehaviour
     /// </summary>
     public void RequestInterstitial()
     {
-        string adUnitId = AdmobIntersID;
-
         if (interstitial != null)
             interstitial.Destroy();
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(AdmobIntersID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);
     }

@@ -45,8 +45,6 @@ public class GarageScript : MonoBehaviour
     public int carselect;
 
     int i;
-    int c;
-    int score;
     void Start()
     {
         // GameControl sets volume to 0 when loading, failing and winning. Restoring volume and
@@ -154,8 +152,7 @@ public class GarageScript : MonoBehaviour
         }
         // Coins are reread from PlayerPrefs every frame, so purchases and ad rewards show with no
         // extra refresh.
-        c = PlayerPrefs.GetInt("coins");
-        coins.text = "$ "+c.ToString();
+        coins.text = "$ "+PlayerPrefs.GetInt("coins").ToString();
        
     }
     /// <summary>
@@ -369,9 +366,7 @@ public class GarageScript : MonoBehaviour
             PlayerPrefs.SetInt("1", 1);
             buy[carselect].SetActive(false);
             SelectBtn.SetActive(true);
-            score = PlayerPrefs.GetInt("coins");
-            score = score - 5000;
-            PlayerPrefs.SetInt("coins", score);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 5000);
         }
         else if (carselect == 2 && PlayerPrefs.GetInt("coins") >= 7000)
         {
@@ -379,9 +374,7 @@ public class GarageScript : MonoBehaviour
             PlayerPrefs.SetInt("2", 2);
             buy[carselect].SetActive(false);
             SelectBtn.SetActive(true);
-            score = PlayerPrefs.GetInt("coins");
-            score = score - 7000;
-            PlayerPrefs.SetInt("coins", score);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 7000);
         }
         else if (carselect == 3 && PlayerPrefs.GetInt("coins") >= 9000)
         {
@@ -389,9 +382,7 @@ public class GarageScript : MonoBehaviour
             PlayerPrefs.SetInt("3", 3);
             buy[carselect].SetActive(false);
             SelectBtn.SetActive(true);
-            score = PlayerPrefs.GetInt("coins");
-            score = score - 9000;
-            PlayerPrefs.SetInt("coins", score);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 9000);
         }
         else if (carselect == 4 && PlayerPrefs.GetInt("coins") >= 11000)
         {
@@ -399,9 +390,7 @@ public class GarageScript : MonoBehaviour
             PlayerPrefs.SetInt("4", 4);
             buy[carselect].SetActive(false);
             SelectBtn.SetActive(true);
-            score = PlayerPrefs.GetInt("coins");
-            score = score - 11000;
-            PlayerPrefs.SetInt("coins", score);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 11000);
         }
         else if (carselect == 5 && PlayerPrefs.GetInt("coins") >= 13000)
         {
@@ -409,9 +398,7 @@ public class GarageScript : MonoBehaviour
             PlayerPrefs.SetInt("5", 5);
             buy[carselect].SetActive(false);
             SelectBtn.SetActive(true);
-            score = PlayerPrefs.GetInt("coins");
-            score = score - 13000;
-            PlayerPrefs.SetInt("coins", score);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 13000);
         }
         else if (carselect == 6 && PlayerPrefs.GetInt("coins") >= 15000)
         {
@@ -419,9 +406,7 @@ public class GarageScript : MonoBehaviour
             PlayerPrefs.SetInt("6", 6);
             buy[carselect].SetActive(false);
             SelectBtn.SetActive(true);
-            score = PlayerPrefs.GetInt("coins");
-            score = score - 15000;
-            PlayerPrefs.SetInt("coins", score);
+            PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - 15000);
         }
     }
     public void ShowRewardedAd1()
